@@ -36,7 +36,7 @@ namespace System.Windows.Controls.Extensions
         {
             // A box with only an OK button is closed through the cancel command.
             if (buttons == MessageBoxButton.OK)
-                return 2;
+                return (int)MessageBoxResult.Cancel;
 
             // MessageBoxResult values equal the Win32 dialog command ids, for example Yes is 6 and
             // No is 7.
