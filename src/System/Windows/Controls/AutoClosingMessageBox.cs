@@ -22,10 +22,10 @@ namespace System.Windows.Controls
             this.caption = caption ?? string.Empty;
             this.result = buttons.ToDialogResult(defaultResult);
 
-            // Period -1 makes the timer fire only once, timeout ms after the box opens. The button
+            // An infinite period makes the timer fire only once, timeout ms after the box opens. The button
             // id is computed here and passed as state. The timer is disposed as soon as showMethod
             // returns.
-            using (var timer = new System.Threading.Timer(this.OnTimerElapsed, this.result.ToDialogButtonId(buttons), timeout, -1))
+            using (var timer = new System.Threading.Timer(this.OnTimerElapsed, this.result.ToDialogButtonId(buttons), timeout, System.Threading.Timeout.Infinite))
             {
                 this.result = showMethod(this.caption, buttons);
             }
