@@ -5,7 +5,7 @@ using System.Windows.Controls.Utils;
 namespace System.Windows.Controls
 {
     /// <summary>
-    /// Dialog box that will automatically close itself after a predifined amount of time.
+    /// Dialog box that will automatically close itself after a predefined amount of time.
     /// </summary>
     public class AutoClosingMessageBox
     {
